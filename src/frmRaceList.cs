@@ -53,6 +53,7 @@ namespace OddsBoard
             InitializeComponent();
             m_Instance = this;
             this.Text = CurrentApp.NameWithVersion + "  レース一覧";
+            this.btnCheckDM.Visible = this.numOdds.Visible = CurrentApp.IsDebug;
         }
         public static frmRaceList GetInstance()
         {
