@@ -301,7 +301,7 @@ namespace OddsBoard
             // The first three characters are the whole part with leading zeros removed and the
             // rest is the tenths. Example: "0123" becomes "12.3".
             string firstOdds =  System.Text.RegularExpressions.Regex.Replace(odds.Substring(0, 3), @"^0+","") + "." + odds.Substring(3);
-            if(!isInvalidOdds(firstOdds))
+            if(!isInvalidOdds(odds))
             {
                 this.Odds = double.Parse(firstOdds);
             }

@@ -53,16 +53,18 @@ namespace OddsBoard.Tests
         [Fact]
         public void O1のオッズと取消_WHの増減()
         {
-            string o1 = Sample.Record("O11", 962, 12, "2027010506010111", 36, "02", 44, "01012301", 52, "02------");
+            // 2番は「----」、3番は空白で取消
+            string o1 = Sample.Record("O11", 962, 12, "2027010506010111", 36, "03", 44, "01012301", 52, "02------", 60, "03");
             var odds = new CJV_O1_ODDS_TANFUKUWAKU(ref o1);
-            string se1 = SE("01", "1", "アカ", "1", "550", "0"), se2 = SE("02", "2", "アオ", "1", "550", "0");
-            Uma uma1 = new Uma(ref se1), uma2 = new Uma(ref se2);
-            uma1.SetOdds(odds.OddsTansyoInfo[0].Odds, odds.OddsTansyoInfo[0].Ninki);
-            uma2.SetOdds(odds.OddsTansyoInfo[1].Odds, odds.OddsTansyoInfo[1].Ninki);
+            Uma[] umas = new[] { "01", "02", "03" }.Select(no => { string se = SE(no, "1", "ウマ", "1", "550", "0"); return new Uma(ref se); }).ToArray();
+            for (int i = 0; i < 3; i++)
+            {
+                umas[i].SetOdds(odds.OddsTansyoInfo[i].Odds, odds.OddsTansyoInfo[i].Ninki);
+            }
+            Uma uma1 = umas[0];
 
             Assert.Equal(new object[] { 12.3, 1, false, "12.3" }, new object[] { uma1.Odds, uma1.Ninki, uma1.isTorikeshi, uma1.OddsDisp });
-            Assert.True(uma2.isTorikeshi);
-            Assert.Equal(double.MaxValue, uma2.Odds);
+            Assert.All(umas.Skip(1), u => Assert.Equal(new object[] { true, double.MaxValue }, new object[] { u.isTorikeshi, u.Odds }));
 
             string wh = Sample.Record("WH1", 847, 12, "2027010506010111", 36, "01", 74, "480-012", 81, "02", 119, "466+004", 126, "03", 164, "470    ");
             var bataijyu = new CJV_WH_BATAIJYU(ref wh);
