@@ -31,7 +31,7 @@ namespace OddsBoard.Tests
         public void J2_開催日とレース_出走馬_前走_騎手成績を読み込む()
         {
             Assert.Equal(new[] { "20261212", "20261213" }, Sample.Program.RaceDates.Keys.OrderBy(k => k));
-            Assert.Equal(new[] { 6, 6, 5, 5 }, Sample.Program.Races.Select(r => r.UmaList.UmabanJyun.Count));
+            Assert.Equal(new[] { 6, 6, 5, 5, 5 }, Sample.Program.Races.Select(r => r.UmaList.UmabanJyun.Count));
 
             Uma[] umas = Sample.Race(Sample.Nakayama11R).UmaList.UmabanJyun.ToArray();
             Assert.Equal("スターダストロード", umas[0].Name);
@@ -73,12 +73,12 @@ namespace OddsBoard.Tests
             // 本日（土曜日）：列ごとにコース名と天候
             cboDate.SelectedIndex = 0;
             ctlRacePanel r1 = Panel(m_List, Sample.Nakayama1R), r11 = Panel(m_List, Sample.Nakayama11R), h1 = Panel(m_List, Sample.Hanshin1R);
-            Assert.Equal(3, Panels(m_List).Length);
+            Assert.Equal(4, Panels(m_List).Length);
             Assert.Equal(r1.Left, r11.Left);
             Assert.True(r11.Top > r1.Top);
             Assert.True(h1.Left > r1.Left);
             var course = m_List.Controls.OfType<Label>().Where(l => (string)l.Tag == "course").Select(l => l.Text).ToArray();
-            Assert.Equal(new[] { "中山", "天候：曇  芝：良  ダ：稍重", "阪神", "天候：晴  芝：良  ダ：良" }, course);
+            Assert.Equal(new[] { "中山", "天候：曇  芝：良  ダ：稍重", "阪神", "天候：晴  芝：良  ダ：良", "中京", "情報なし" }, course);
             // 発走済みは灰色
             Assert.Equal(Color.Silver, r1.BackColor);
             Assert.Equal(Color.White, r11.BackColor);
@@ -95,6 +95,7 @@ namespace OddsBoard.Tests
                 { Sample.Nakayama1R, new object[] { Color.LightGreen, Color.LightGreen, "＝", "2.5" } },
                 { Sample.Nakayama11R, new object[] { Color.LightGreen, Color.Pink, "≠", "3.1" } },
                 { Sample.Hanshin1R, new object[] { Color.Pink, Color.LightGreen, "≠", "2.8" } },
+                { Sample.Chukyo1R, new object[] { Color.Pink, Color.LightGreen, "≠", "3.2" } },
             };
             foreach (var e in expected)
             {
@@ -133,6 +134,7 @@ namespace OddsBoard.Tests
             // 取消馬（スコア0、順位なし）がいると対戦型の判定はしない
             Assert.Equal(new[] { Color.Aquamarine, Color.Transparent }, Result(Sample.Nakayama11R));
             Assert.Equal(new[] { Color.Yellow, Color.LimeGreen }, Result(Sample.Hanshin1R));
+            Assert.Equal(new[] { Color.Yellow, Color.Aquamarine }, Result(Sample.Chukyo1R));
         }
 
         [Fact]

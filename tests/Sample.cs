@@ -20,6 +20,7 @@ namespace OddsBoard.Tests
         public const string Nakayama1R = "2026121206050301";
         public const string Nakayama11R = "2026121206050311";
         public const string Hanshin1R = "2026121209050301";
+        public const string Chukyo1R = "2026121207050301";
         public const string Sunday1R = "2026121306050401";
 
         static readonly Lazy<frmRaceList> m_List = new Lazy<frmRaceList>(Load);
