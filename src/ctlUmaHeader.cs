@@ -72,6 +72,8 @@ namespace OddsBoard
 
         private void numDiffTh_ValueChanged(object sender, EventArgs e)
         {
+            // InitHeaderInfoから（レース切り替え時）はShowListが再計算するので何もしない
+            if (m_View.DiffTh == (int)numDiffTh.Value) return;
             m_View.DiffTh = (int)numDiffTh.Value;
             m_View.SetChakusa(m_View.DiffTh);
             m_View.DataUpdated();
