@@ -47,7 +47,7 @@ namespace OddsBoard
             this.lblName.Name = "lblName";
             this.lblName.Size = new Size(320, 20);
             this.lblName.TabIndex = 0;
-            this.lblName.Text = "簡単！データマイニング  Ver.1.0.0";
+            this.lblName.Text = "";
             this.lblName.TextAlign = ContentAlignment.MiddleCenter;
             // 
             // btnOK

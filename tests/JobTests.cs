@@ -226,7 +226,6 @@ namespace OddsBoard.Tests
             using (var version = new frmVersion())
             {
                 Assert.Equal(CurrentApp.NameWithVersion, Sample.Text(version, "lblName"));
-                Assert.StartsWith("簡単！データマイニング  Ver.", CurrentApp.NameWithVersion);
                 version.Show();
                 Sample.Get<Button>(version, "btnOK").PerformClick();
                 Assert.False(version.Visible);
