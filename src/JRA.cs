@@ -93,50 +93,55 @@ namespace OddsBoard
 
             int ret = jvlink.JVOpen(dataSpec, fromTime, option, ref readCount, ref downloadCount, out lastFileTimeStamp);
             if (ret != 0) throw new EzdmJVLinkException("JVOpen()" + dataSpec + "でエラー発生", ret);
-            if (readCount > 0)
+            try
             {
-                progress.InitSub(all);
-
-                KisyuMaster km = KisyuMaster.GetInstance();
-                RaceMaster rm = RaceMaster.GetInstance();
-                string buff;
-                // JVReadLine returns null at the end of the data. Each line's first two characters
-                // give the record type, so a line shorter than 2 characters would throw.
-                while ((buff = jvlink.JVReadLine()) != null)
+                if (readCount > 0)
                 {
-                    count++;
-                    if (buff.Substring(0, 2) == "RA")
-                    {
-                        rm.Set(buff);
-                    }
-                    if (buff.Substring(0, 2) == "SE")
-                    {
-                        // SEレコードの読み込み（出走馬ごとのデータ）
-                        var d = new JVData_Struct_C.CJV_SE_RACE_UMA(ref buff);
-                        program.SetPrevRace(d);
-                    }
+                    progress.InitSub(all);
 
-                    if (buff.Substring(0, 2) == "UM")
+                    KisyuMaster km = KisyuMaster.GetInstance();
+                    RaceMaster rm = RaceMaster.GetInstance();
+                    string buff;
+                    // JVReadLine returns null at the end of the data. Each line's first two characters
+                    // give the record type, so a line shorter than 2 characters would throw.
+                    while ((buff = jvlink.JVReadLine()) != null)
                     {
-                        var d = new JVData_Struct_C.CJV_UM_UMA(ref buff);
-                        program.SetType(d);
-                    }
+                        count++;
+                        if (buff.Substring(0, 2) == "RA")
+                        {
+                            rm.Set(buff);
+                        }
+                        if (buff.Substring(0, 2) == "SE")
+                        {
+                            // SEレコードの読み込み（出走馬ごとのデータ）
+                            var d = new JVData_Struct_C.CJV_SE_RACE_UMA(ref buff);
+                            program.SetPrevRace(d);
+                        }
 
-                    if (buff.Substring(0, 2) == "KS")
-                    {
-                        // KSレコードの読み込み（騎手コードごとのデータ）
-                        var d = new JVData_Struct_C.CJV_KS_KISYU(ref buff);
+                        if (buff.Substring(0, 2) == "UM")
+                        {
+                            var d = new JVData_Struct_C.CJV_UM_UMA(ref buff);
+                            program.SetType(d);
+                        }
 
-                        // 騎手コードから騎手名を検索するためのDictionaryを作成
-                        km.Set(d);
+                        if (buff.Substring(0, 2) == "KS")
+                        {
+                            // KSレコードの読み込み（騎手コードごとのデータ）
+                            var d = new JVData_Struct_C.CJV_KS_KISYU(ref buff);
+
+                            // 騎手コードから騎手名を検索するためのDictionaryを作成
+                            km.Set(d);
+                        }
+                        progress.IncSub();
                     }
-                    progress.IncSub();
                 }
+                progress.SetSub(all);
             }
-            progress.SetSub(all);
-
-            // JVClose is skipped if anything inside the loop throws.
-            ret = jvlink.JVClose();
+            finally
+            {
+                // 読み込み中の例外でもファイルクローズ
+                ret = jvlink.JVClose();
+            }
             if (ret != 0) throw new EzdmException("JVClose()" + dataSpec + "の戻り値：" + ret);
         }
     }

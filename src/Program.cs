@@ -105,7 +105,7 @@ namespace OddsBoard
                 ex.StackTrace;
 
             // Any failure while logging or showing the message is swallowed, so the error handlers
-            // cannot throw again. A logging failure also means no dialog is shown.
+            // cannot throw again. A logging failure still leaves the dialog to be shown.
             try
             {
                 var sjis = System.Text.Encoding.GetEncoding("shift_jis");
@@ -120,7 +120,12 @@ namespace OddsBoard
                     sw.WriteLine();
                     sw.WriteLine(s);
                 }
-
+            }
+            catch
+            {
+            }
+            try
+            {
                 Common.ShowErrorMessage("エラーが発生しました。開発元にお知らせください" + Environment.NewLine + Environment.NewLine + s);
             }
             catch

@@ -364,22 +364,20 @@ namespace OddsBoard
                 uma.KisyuSyogaiRank = rank++;
             }
 
-            // Runners with an empty time sort first under ordinal compare and take no rank, so
-            // ranks start at the first real time.
-            sortedList.Sort((Uma a, Uma b) => string.Compare(a.DMTime, b.DMTime));
+            // Runners with an empty time sort last and take no rank.
+            sortedList.Sort((Uma a, Uma b) => (a.DMTime == "") != (b.DMTime == "") ? (a.DMTime == "").CompareTo(b.DMTime == "") : string.Compare(a.DMTime, b.DMTime));
             rank = 1;
             foreach (Uma uma in sortedList)
             {
                 if (uma.DMTime != "")
                     uma.DMTimeRank = rank++;
             }
-            // Taken from index 0 after the sort, which can be an empty-time runner rather than the
-            // fastest.
+            // Index 0 holds the fastest time after the sort.
             double fastTimeMs = sortedList[0].DMTimeMs;
             double slowTimeMs = GetDMSlow(sortedList) - fastTimeMs;
             foreach (Uma uma in sortedList)
             {
-                if (uma.isTorikeshi)
+                if (uma.isTorikeshi || uma.DMTime == "")
                 {
                     uma.DMTimeGraph = 0;
                 }
@@ -460,8 +458,8 @@ namespace OddsBoard
             List<Uma> sortedList = new List<Uma>();
             sortedList.AddRange(UmaList.UmabanJyun);
 
-            // Unranked runners keep rank 0 and sort ahead of rank 1.
-            sortedList.Sort((Uma a, Uma b) => a.DMTimeRank.CompareTo(b.DMTimeRank));
+            // Unranked runners keep rank 0 and sort after the ranked ones.
+            sortedList.Sort((Uma a, Uma b) => (a.DMTimeRank == 0) != (b.DMTimeRank == 0) ? (a.DMTimeRank == 0).CompareTo(b.DMTimeRank == 0) : a.DMTimeRank.CompareTo(b.DMTimeRank));
             if (sortedList[0].DMTime != "")
             {
                 if (sortedList[0].Odds >= Common.BetEnableOdds)
@@ -487,7 +485,7 @@ namespace OddsBoard
                 }
             }
 
-            sortedList.Sort((Uma a, Uma b) => a.TMScoreRank.CompareTo(b.TMScoreRank));
+            sortedList.Sort((Uma a, Uma b) => (a.TMScoreRank == 0) != (b.TMScoreRank == 0) ? (a.TMScoreRank == 0).CompareTo(b.TMScoreRank == 0) : a.TMScoreRank.CompareTo(b.TMScoreRank));
             if (sortedList[0].TMScore != 0)
             {
                 if (sortedList[0].Odds >= Common.BetEnableOdds)

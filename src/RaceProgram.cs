@@ -41,33 +41,37 @@ namespace OddsBoard
             if (ret != 0)
                 throw new EzdmJVLinkException("JVOpen()" + dataspec + "でエラー発生", ret);
 
-            if (readCount > 0)
+            try
             {
-                string buff;
-                Race priv = null;
-                while ((buff = link.JVReadLine()) != null)
+                if (readCount > 0)
                 {
-                    string recordType = buff.Substring(0, 3);
-                    // Only RA records with data type 2 or 7 become races; other records are
-                    // skipped.
-                    if (recordType == "RA2" || recordType == "RA7")
+                    string buff;
+                    Race priv = null;
+                    while ((buff = link.JVReadLine()) != null)
                     {
-                        Race next = new Race(buff);
-                        Add(next);
-                        if (priv != null)
+                        string recordType = buff.Substring(0, 3);
+                        // Only RA records with data type 2 or 7 become races; other records are
+                        // skipped.
+                        if (recordType == "RA2" || recordType == "RA7")
                         {
-                            priv.Next = next;
+                            Race next = new Race(buff);
+                            Add(next);
+                            if (priv != null)
+                            {
+                                priv.Next = next;
+                            }
+                            next.Prev = priv;
+                            priv = next;
                         }
-                        next.Prev = priv;
-                        priv = next;
                     }
                 }
-                // Races stays null when no records were read, so the loops that go through it need
-                // data to have been loaded first.
                 Races = m_RaceDic.Values.ToArray();
             }
-
-            ret = link.JVClose();
+            finally
+            {
+                // 読み込み中の例外でもファイルクローズ
+                ret = link.JVClose();
+            }
             if (ret != 0)
                 throw new EzdmException("JVClose()" + dataspec + "の戻り値：" + ret);
         }

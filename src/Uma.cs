@@ -465,9 +465,9 @@ namespace OddsBoard
                 double rentai;
                 if (isSyogai) rentai = (double.IsNaN(this.SyogaiRentai) ? 0 : this.SyogaiRentai);
                 else rentai = (double.IsNaN(this.HeichiRentai) ? 0 : this.HeichiRentai);
-                // Substring(1) drops the leading "0" of "0.xxx"; the four numbers are 1st, 2nd,
-                // 3rd and the sum of 4th to 6th.
-                return rentai.ToString("F3").Substring(1) + " (" + rentaiTotal[0] + ", " + rentaiTotal[1] + ", " + rentaiTotal[2] + ", " + (rentaiTotal[3] + rentaiTotal[4] + rentaiTotal[5]) + ")";
+                // ".000" drops the leading "0" of "0.xxx" and keeps the "1" of "1.000"; the four
+                // numbers are 1st, 2nd, 3rd and the sum of 4th to 6th.
+                return rentai.ToString(".000") + " (" + rentaiTotal[0] + ", " + rentaiTotal[1] + ", " + rentaiTotal[2] + ", " + (rentaiTotal[3] + rentaiTotal[4] + rentaiTotal[5]) + ")";
             }
             catch
             {

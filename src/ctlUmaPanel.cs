@@ -330,8 +330,7 @@ namespace OddsBoard
             string fugo = "";
             if (m_Uma.ZogenSa > 0) fugo = "+";
             if (m_Uma.ZogenSa < 0) fugo = "-";
-            // 999 in ZogenSa marks no weight-change value and shows "-"; zp is then 999, but the
-            // pink highlight only applies when a body weight is present.
+            // 999 in ZogenSa marks no weight-change value and shows "-", with no pink highlight.
             string ztaijyu = (m_Uma.ZogenSa == 999) ? "-" : fugo + zp.ToString();
             lblBataijyu.BackColor = Color.Transparent;
             // A body weight of zero means not yet announced, so the label is left blank.
@@ -342,7 +341,7 @@ namespace OddsBoard
             else
             {
                 lblBataijyu.Text = "  " + m_Uma.BaTaijyu.ToString() + "(" + ztaijyu + ")";
-                if (zp >= 10)
+                if (zp >= 10 && m_Uma.ZogenSa != 999)
                 {
                     lblBataijyu.BackColor = Color.LightPink;
                 }

@@ -169,6 +169,7 @@ namespace OddsBoard
             foreach (Control hoge in removeList)
             {
                 this.Controls.Remove(hoge);
+                hoge.Dispose();
             }
             m_CourseLabelDic.Clear();
         }

@@ -63,6 +63,28 @@ namespace OddsBoard.Tests
         }
 
         [Fact]
+        public void J2_前走の読み込みに失敗してもJVLinkを閉じる()
+        {
+            string data = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "jvdata-bad-rcov")).FullName;
+            foreach (string file in Directory.GetFiles(AxJVDTLabLib.AxJVLink.DataPath))
+            {
+                File.Copy(file, Path.Combine(data, Path.GetFileName(file)), true);
+            }
+            // 日付のないRAレコードの後に、読まれずに残るレコード
+            File.WriteAllText(Path.Combine(data, "RCOV.txt"), Sample.Record("RA7", 1272) + Sample.Record("KS1", 4173), System.Text.Encoding.GetEncoding("shift_jis"));
+            Environment.SetEnvironmentVariable("JVLINK_DATA", data);
+            try
+            {
+                Assert.Throws<EzdmException>(() => JRA.GetInstance().GetRaceProgram(new frmProgress(p => { })));
+                Assert.Null(JRA.GetInstance().JVLink.JVReadLine());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("JVLINK_DATA", null);
+            }
+        }
+
+        [Fact]
         public void J3_日付を選ぶとコースごとの列にレースを並べる()
         {
             var cboDate = Sample.Get<ComboBox>(m_List, "cboDate");
@@ -131,8 +153,8 @@ namespace OddsBoard.Tests
             Assert.Equal("DM1=10.5/1, DM2=0.0/0", Sample.Text(m_List, "lblResult"));
             Color[] Result(string id) => new[] { "lblDM1Result", "lblDM2Result" }.Select(n => Sample.Get<Label>(Panel(m_List, id), n).BackColor).ToArray();
             Assert.Equal(new[] { Color.Yellow, Color.Yellow }, Result(Sample.Nakayama1R));
-            // 取消馬（スコア0、順位なし）がいると対戦型の判定はしない
-            Assert.Equal(new[] { Color.Aquamarine, Color.Transparent }, Result(Sample.Nakayama11R));
+            // 取消馬（スコア0、順位なし）やタイムのない馬（中京の5番）がいても判定する
+            Assert.Equal(new[] { Color.Aquamarine, Color.LimeGreen }, Result(Sample.Nakayama11R));
             Assert.Equal(new[] { Color.Yellow, Color.LimeGreen }, Result(Sample.Hanshin1R));
             Assert.Equal(new[] { Color.Yellow, Color.Aquamarine }, Result(Sample.Chukyo1R));
         }

@@ -77,7 +77,8 @@ namespace OddsBoard.Tests
         {
             string ra = Sample.Record("RA2", 1272, 12, "2027010506010112", 617, "13", 622, "3", 623, "000000000000005", 698, "1800", 706, "17", 874, "1600", 882, "03");
             var race = new Race(ra) { UmaList = new UmaList() };
-            foreach (var no in new[] { "01", "02", "03" })
+            // 4番はタイムもスコアもない
+            foreach (var no in new[] { "01", "02", "03", "04" })
             {
                 string se = SE(no, no.Substring(1), "ウマ" + no, "1", "550", "0");
                 var uma = new Uma(ref se);
@@ -96,11 +97,11 @@ namespace OddsBoard.Tests
             race.UpdateRank();
 
             Uma[] umas = race.UmaList.UmabanJyun.ToArray();
-            Assert.Equal(new[] { "1.49.50", "1.48.00", "1.51.00" }, umas.Select(u => u.DMTime));
-            Assert.Equal(new[] { 2, 1, 3 }, umas.Select(u => u.DMTimeRank));
-            Assert.Equal(new[] { 0.5, 1.0, 0.0 }, umas.Select(u => u.DMTimeGraph));
-            Assert.Equal(new[] { 48.0, 55.0, 61.2 }, umas.Select(u => u.TMScore));
-            Assert.Equal(new[] { 3, 2, 1 }, umas.Select(u => u.TMScoreRank));
+            Assert.Equal(new[] { "1.49.50", "1.48.00", "1.51.00", "" }, umas.Select(u => u.DMTime));
+            Assert.Equal(new[] { 2, 1, 3, 0 }, umas.Select(u => u.DMTimeRank));
+            Assert.Equal(new[] { 0.5, 1.0, 0.0, 0.0 }, umas.Select(u => u.DMTimeGraph));
+            Assert.Equal(new[] { 48.0, 55.0, 61.2, 0.0 }, umas.Select(u => u.TMScore));
+            Assert.Equal(new[] { 3, 2, 1, 0 }, umas.Select(u => u.TMScoreRank));
         }
 
         [Fact]
