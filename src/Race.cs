@@ -458,8 +458,7 @@ namespace OddsBoard
             List<Uma> sortedList = new List<Uma>();
             sortedList.AddRange(UmaList.UmabanJyun);
 
-            // Unranked runners keep rank 0 and sort after the ranked ones.
-            sortedList.Sort((Uma a, Uma b) => (a.DMTimeRank == 0) != (b.DMTimeRank == 0) ? (a.DMTimeRank == 0).CompareTo(b.DMTimeRank == 0) : a.DMTimeRank.CompareTo(b.DMTimeRank));
+            sortedList.Sort((Uma a, Uma b) => CompareRank(a.DMTimeRank, b.DMTimeRank));
             if (sortedList[0].DMTime != "")
             {
                 if (sortedList[0].Odds >= Common.BetEnableOdds)
@@ -485,7 +484,7 @@ namespace OddsBoard
                 }
             }
 
-            sortedList.Sort((Uma a, Uma b) => (a.TMScoreRank == 0) != (b.TMScoreRank == 0) ? (a.TMScoreRank == 0).CompareTo(b.TMScoreRank == 0) : a.TMScoreRank.CompareTo(b.TMScoreRank));
+            sortedList.Sort((Uma a, Uma b) => CompareRank(a.TMScoreRank, b.TMScoreRank));
             if (sortedList[0].TMScore != 0)
             {
                 if (sortedList[0].Odds >= Common.BetEnableOdds)
@@ -509,6 +508,14 @@ namespace OddsBoard
                         DMScoreOdds = sortedList[0].Odds;
                 }
             }
+        }
+
+        /// <summary>
+        /// Unranked runners keep rank 0 and sort after the ranked ones.
+        /// </summary>
+        private static int CompareRank(int a, int b)
+        {
+            return (a == 0) != (b == 0) ? (a == 0).CompareTo(b == 0) : a.CompareTo(b);
         }
 
         /// <summary>
