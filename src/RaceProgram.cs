@@ -46,7 +46,7 @@ namespace OddsBoard
                 if (readCount > 0)
                 {
                     string buff;
-                    Race priv = null;
+                    Race prev = null;
                     while ((buff = link.JVReadLine()) != null)
                     {
                         string recordType = buff.Substring(0, 3);
@@ -56,12 +56,12 @@ namespace OddsBoard
                         {
                             Race next = new Race(buff);
                             Add(next);
-                            if (priv != null)
+                            if (prev != null)
                             {
-                                priv.Next = next;
+                                prev.Next = next;
                             }
-                            next.Prev = priv;
-                            priv = next;
+                            next.Prev = prev;
+                            prev = next;
                         }
                     }
                 }

@@ -384,11 +384,11 @@ namespace OddsBoard
 
         public void SetSE(JVData_Struct_C.CJV_SE_RACE_UMA se)
         {
-            int prev = int.Parse(se.KakuteiJyuni);
+            int jyuni = int.Parse(se.KakuteiJyuni);
             // Zero or negative means no finish recorded, so the 1000 default is kept.
-            if (prev > 0)
+            if (jyuni > 0)
             {
-                this.KakuteiJyuni = prev;
+                this.KakuteiJyuni = jyuni;
             }
         }
 
@@ -429,10 +429,10 @@ namespace OddsBoard
 
                     // The first two place counts over both HonZenRuikei entries are divided by the
                     // total of the first six counts. Zero races give NaN, not an exception.
-                    raceCountTotal += int.Parse(raceCount[0]) + int.Parse(raceCount[1]);
-                    rentaiTotal += (int.Parse(raceCount[0]) + int.Parse(raceCount[1]) + int.Parse(raceCount[2]) + int.Parse(raceCount[3]) + int.Parse(raceCount[4]) + int.Parse(raceCount[5]));
+                    rentaiTotal += int.Parse(raceCount[0]) + int.Parse(raceCount[1]);
+                    raceCountTotal += (int.Parse(raceCount[0]) + int.Parse(raceCount[1]) + int.Parse(raceCount[2]) + int.Parse(raceCount[3]) + int.Parse(raceCount[4]) + int.Parse(raceCount[5]));
                 }
-                return raceCountTotal / rentaiTotal;
+                return rentaiTotal / raceCountTotal;
             }
             catch
             {
@@ -445,7 +445,7 @@ namespace OddsBoard
             try
             {
                 JVData_Struct_C.CJV_KS_KISYU kisyu = KisyuMaster.GetInstance().Dic[this.KisyuCode];
-                double[] rentaiTotal = new double[6];
+                double[] chakuKaisuTotal = new double[6];
                 string[] raceCount;
                 for (int i = 0; i <= 1; i++)
                 {
@@ -459,7 +459,7 @@ namespace OddsBoard
                     }
                     for (int j = 0; j < 6; j++)
                     {
-                        rentaiTotal[j] += int.Parse(raceCount[j]);
+                        chakuKaisuTotal[j] += int.Parse(raceCount[j]);
                     }
                 }
                 double rentai;
@@ -467,7 +467,7 @@ namespace OddsBoard
                 else rentai = (double.IsNaN(this.HeichiRentai) ? 0 : this.HeichiRentai);
                 // ".000" drops the leading "0" of "0.xxx" and keeps the "1" of "1.000"; the four
                 // numbers are 1st, 2nd, 3rd and the sum of 4th to 6th.
-                return rentai.ToString(".000") + " (" + rentaiTotal[0] + ", " + rentaiTotal[1] + ", " + rentaiTotal[2] + ", " + (rentaiTotal[3] + rentaiTotal[4] + rentaiTotal[5]) + ")";
+                return rentai.ToString(".000") + " (" + chakuKaisuTotal[0] + ", " + chakuKaisuTotal[1] + ", " + chakuKaisuTotal[2] + ", " + (chakuKaisuTotal[3] + chakuKaisuTotal[4] + chakuKaisuTotal[5]) + ")";
             }
             catch
             {
@@ -482,7 +482,7 @@ namespace OddsBoard
         /// </summary>
         public void SetChakusa(int diffTh)
         {
-            int koritsu = 0;
+            int kinsa = 0;
             int count = 0;
             RaceMaster rm = RaceMaster.GetInstance();
             foreach (JVData_Struct_C.CJV_SE_RACE_UMA se in this.History)
@@ -490,12 +490,12 @@ namespace OddsBoard
                 string id = se.id.ToString();
                 if (rm.Dic[id].JyokenID >= this.RaceJyokenID)
                 {
-                    if (int.Parse(se.TimeDiff) <= diffTh) koritsu++;
+                    if (int.Parse(se.TimeDiff) <= diffTh) kinsa++;
                     count++;
                     if (count >= 5) break;
                 }
             }
-            this.Kinsa = koritsu;
+            this.Kinsa = kinsa;
             this.KinsaCount = count;
         }
     }

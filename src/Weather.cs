@@ -34,12 +34,12 @@ namespace OddsBoard
             this.WeatherIndex = Common.ToInt(we.TenkoBaba.TenkoCD, 0);
         }
 
-        public string GetStringInfo(string trac = "指定なし")
+        public string GetStringInfo(string track = "指定なし")
         {
             if (this.Happyo < 0) return "情報なし";
             // Throws on an empty track name; only the first character, 芝 or ダ, picks which going
             // is shown.
-            string s = trac.Substring(0, 1);
+            string s = track.Substring(0, 1);
             if (s == "芝")
             {
                 return "天候：" + this.Status + "  馬場：" + this.BabaT;

@@ -38,16 +38,16 @@ namespace OddsBoard
         {
             string raceDate = CurrentApp.Now.ToString("yyyyMMdd");
 
-            AxJVLinkWrapper lv = JRA.GetInstance().JVLink;
+            AxJVLinkWrapper link = JRA.GetInstance().JVLink;
             try
             {
-                int ret = lv.JVRTOpen("0B14", raceDate);
+                int ret = link.JVRTOpen("0B14", raceDate);
                 if (ret != 0)
                 {
                     throw new EzdmException("JVRTOpenエラー(0B14)：" + ret.ToString());
                 }
                 string dataRead;
-                while ((dataRead = lv.JVReadLine()) != null)
+                while ((dataRead = link.JVReadLine()) != null)
                 {
                     // Lines already seen are skipped, so calling Update again only merges new
                     // reports.
@@ -72,7 +72,7 @@ namespace OddsBoard
             finally
             {
                 // Closes the link in every case, so a later open is not blocked.
-                lv.JVClose();
+                link.JVClose();
             }
         }
     }

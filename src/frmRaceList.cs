@@ -8,7 +8,7 @@ using System.Drawing;
 namespace OddsBoard
 {
     /// <summary>
-    /// Race list window: picks a race day, lays out one panel per race with a row per course, and
+    /// Race list window: picks a race day, lays out one panel per race with a column per course, and
     /// refreshes scratchings and weather on timers.
     /// </summary>
     internal class frmRaceList : Form
@@ -166,10 +166,10 @@ namespace OddsBoard
                 }
             }
 
-            foreach (Control hoge in removeList)
+            foreach (Control con in removeList)
             {
-                this.Controls.Remove(hoge);
-                hoge.Dispose();
+                this.Controls.Remove(con);
+                con.Dispose();
             }
             m_CourseLabelDic.Clear();
         }
@@ -194,25 +194,25 @@ namespace OddsBoard
             }
 
             // パネル配置
-            int yoko = 0;
-            // yoko is the column (race index within a course), tate the row (course index);
-            // ctlRacePanel positions itself from these.
             int tate = 0;
+            // tate is the row (race index within a course), yoko the column (course index);
+            // ctlRacePanel positions itself from these.
+            int yoko = 0;
             ctlRacePanel prePanel = null;
             foreach (RaceCourse course in hitDate.RaceCourses.Values)
             {
                 foreach (Race race in course.Races)
                 {
-                    ctlRacePanel race1 = new ctlRacePanel(race, yoko, tate);
-                    this.Controls.Add(race1);
-                    prePanel = race1;
+                    ctlRacePanel panel = new ctlRacePanel(race, tate, yoko);
+                    this.Controls.Add(panel);
+                    prePanel = panel;
                     // The course name label goes once per course, above its first panel.
-                    if (yoko <= 0)
+                    if (tate <= 0)
                     {
                         Label lblCourse = new Label();
                         lblCourse.Text = course.Name;
-                        lblCourse.Left = race1.Left;
-                        lblCourse.Top = race1.Top - 32;
+                        lblCourse.Left = panel.Left;
+                        lblCourse.Top = panel.Top - 32;
                         lblCourse.Font = new Font("MS UI Gothic", 18);
                         lblCourse.AutoSize = true;
                         lblCourse.Tag = "course";
@@ -224,8 +224,8 @@ namespace OddsBoard
                         {
                             lblCourse = new Label();
                             lblCourse.Text = "";
-                            lblCourse.Left = race1.Left + 160;
-                            lblCourse.Top = race1.Top - 28;
+                            lblCourse.Left = panel.Left + 160;
+                            lblCourse.Top = panel.Top - 28;
                             lblCourse.Font = new Font("MS UI Gothic", 14);
                             lblCourse.AutoSize = true;
                             lblCourse.Tag = "course";
@@ -233,11 +233,11 @@ namespace OddsBoard
                             m_CourseLabelDic[course.Name] = lblCourse;
                         }
                     }
-                    yoko++;
+                    tate++;
                 }
 
-                yoko = 0;
-                tate++;
+                tate = 0;
+                yoko++;
             }
             // The window grows to fit the last panel placed; a day with no races keeps its size.
             if (prePanel != null)
@@ -261,8 +261,8 @@ namespace OddsBoard
             string[] ret = this.cboDate.SelectedItem.ToString().Split(splitter, StringSplitOptions.None);
             // "2024年3月5日" splits to "2024","3","5" and becomes "20240305", the DateID form
             // ShowRaces compares against.
-            string ym = ret[0] + ret[1].PadLeft(2, '0') + ret[2].PadLeft(2, '0');
-            this.ShowRaces(ym);
+            string dateID = ret[0] + ret[1].PadLeft(2, '0') + ret[2].PadLeft(2, '0');
+            this.ShowRaces(dateID);
         }
 
         private void timer1_Tick(object sender, EventArgs e)

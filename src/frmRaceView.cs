@@ -92,12 +92,12 @@ namespace OddsBoard
         {
             // Weather text is only added for a race on the current date that has not started yet;
             // otherwise the title ends with three spaces and nothing after them.
-            string shitu = "";
+            string weather = "";
             if (m_Race.DateID == CurrentApp.DateID && m_Race.Hassou > CurrentApp.Now)
             {
-                shitu = WeatherInfo.GetInstance().GetStringInfo(m_Race.Course, m_Race.Track);
+                weather = WeatherInfo.GetInstance().GetStringInfo(m_Race.Course, m_Race.Track);
             }
-            return m_Race.NameForRaceView + "   " + shitu;
+            return m_Race.NameForRaceView + "   " + weather;
         }
 
         private void ClearListItems()
