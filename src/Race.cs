@@ -46,8 +46,7 @@ namespace OddsBoard
                     ret = RaceDetail;
                 else
                 {
-                    string tmpGrade = (Grade != "" ? Grade : "");
-                    ret = m_Ryakusyo6 + " " + tmpGrade + " " + TrackRyakusyo + Kyori + "m";
+                    ret = m_Ryakusyo6 + " " + Grade + " " + TrackRyakusyo + Kyori + "m";
                 }
                 return ret;
             }
@@ -147,7 +146,7 @@ namespace OddsBoard
                 Jyuryo = codeConverter.Convert("2008", jv_ra_race.JyokenInfo.JyuryoCD, 0, "");
                 int trackCD = int.Parse(jv_ra_race.TrackCD);
                 // Track codes of 51 and above mark the race as a jump race.
-                IsSyogai = (trackCD >= 51) ? true : false;
+                IsSyogai = trackCD >= 51;
                 m_Ryakusyo6 = jv_ra_race.RaceInfo.Ryakusyo6.Trim();
                 m_Hondai = jv_ra_race.RaceInfo.Hondai.Trim();
                 m_Fukudai = jv_ra_race.RaceInfo.Fukudai.Trim();

@@ -289,8 +289,8 @@ namespace OddsBoard
         private double CalcSenkoRyoku(int[] kyakusitu)
         {
             // With no counted runs the total is zero and the result is NaN.
-            double race = (double)kyakusitu[0] + (double)kyakusitu[1] + (double)kyakusitu[2] + (double)kyakusitu[3];
-            double senkoRyokuVal = (double)kyakusitu[0] * 5.0 + (double)kyakusitu[1] * 3.5 + (double)kyakusitu[2] * 2.0 + (double)kyakusitu[3] * 0.5;
+            double race = kyakusitu[0] + kyakusitu[1] + kyakusitu[2] + kyakusitu[3];
+            double senkoRyokuVal = kyakusitu[0] * 5.0 + kyakusitu[1] * 3.5 + kyakusitu[2] * 2.0 + kyakusitu[3] * 0.5;
             // Weights 5, 3.5, 2 and 0.5 are scaled by the maximum of 5 per run, giving 0 to 100.
             // Example: 2 front and 2 rear runs gives 100 * (10 + 1) / 20 = 55.
             return 100.0 * senkoRyokuVal / (race * 5.0);

@@ -256,7 +256,6 @@ namespace OddsBoard
         }
         private void cboDate_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int index = this.cboDate.SelectedIndex;
             string[] splitter = new string[] { "年", "月", "日" };
             string[] ret = this.cboDate.SelectedItem.ToString().Split(splitter, StringSplitOptions.None);
             // "2024年3月5日" splits to "2024","3","5" and becomes "20240305", the DateID form
